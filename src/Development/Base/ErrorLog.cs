@@ -4,7 +4,6 @@ using System.IO;
 using System.Text;
 using System.Xml.Serialization;
 using ABB.Robotics.Controllers;
-using ABB.Robotics.Controllers.EventLogDomain;
 using ABB.Robotics.Tps.Resources;
 
 namespace ABB.Robotics.ProductionScreen.Base
