@@ -12,9 +12,11 @@ namespace ABB.Robotics.ProductionScreen.Base.Tests
 		int _swipes, _tapAndHolds, _clicks, _doubleClicks;
 		Point _delta;
 
-		// Mono starts a Windows Forms timer only on a thread that already has a message queue.
+		// Mono starts a Windows Forms timer only on a thread that already has a message queue:
+		// the test's thread gets one here, before a gesture enables a timer.
 		MouseActions Track(MouseActions actions)
 		{
+			Application.DoEvents();
 			actions.MouseActionSwipe += delegate(object sender, MouseActionSwipeEventArgs e) { _swipes++; _delta = e.Delta; };
 			actions.MouseActionTapAndHold += delegate(object sender, EventArgs e) { _tapAndHolds++; };
 			actions.MouseActionClick += delegate(object sender, MouseEventArgs e) { _clicks++; };
@@ -35,11 +37,6 @@ namespace ABB.Robotics.ProductionScreen.Base.Tests
 				Application.DoEvents();
 				Thread.Sleep(10);
 			}
-		}
-
-		public MouseActionsTests()
-		{
-			Application.DoEvents();
 		}
 
 		[Fact]
