@@ -55,14 +55,17 @@ namespace ABB.Robotics.ProductionScreen.Base.Tests
 		}
 
 		[Fact]
-		public void HoldingPastTheTimeRaisesTapAndHold()
+		public void HoldingPastTheTimeIsATapAndHoldAndNoClick()
 		{
 			using(MouseActions actions = Track(new MouseActions(100, 50, 200)))
 			{
 				actions.MouseDown(this, At(0, 0));
-				Pump(delegate { return _tapAndHolds > 0; }, 3000);
+				Pump(delegate { return false; }, 400);
+				Assert.True(actions.MouseUp(this, At(0, 0)));
+				Pump(delegate { return false; }, 400);
 
 				Assert.Equal(1, _tapAndHolds);
+				Assert.Equal(0, _clicks);
 			}
 		}
 

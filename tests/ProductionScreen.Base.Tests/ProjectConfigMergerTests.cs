@@ -140,17 +140,20 @@ namespace ABB.Robotics.ProductionScreen.Base.Tests
 			string assembly = typeof(TestWidget).Assembly.FullName;
 			ProjectInfo config = Project();
 			config.Widgets.Add(Widget(typeof(TestWidget), assembly, "same", 0));
-			config.Widgets.Add(Widget(typeof(TestWidget), assembly, "other", 0));
+			config.Widgets.Add(Widget(typeof(TestWidget), assembly, "other", 50));
+			config.Widgets.Add(Widget(typeof(TestWidget), assembly, "apart", 200));
 			SaveConfigs(config);
 			ProjectInfo setup = Project();
 			setup.Widgets.Add(Widget(typeof(TestWidget), assembly, "same", 0));
+			setup.Widgets[0].Size = new Size(100, 100);
 			ProjectConfigMerger merger = new ProjectConfigMerger();
 
 			Assert.False(merger.ConfigurationCheck(setup));
 			Assert.True(merger.DuplicateWidgetDetected);
 			Assert.True(merger.OverlappingWidgetDetected);
-			Assert.Equal(new[] { "same", "other" }, merger.Widgets.ConvertAll(delegate(WidgetInfo widget) { return widget.InData; }));
+			Assert.Equal(new[] { "same", "other", "apart" }, merger.Widgets.ConvertAll(delegate(WidgetInfo widget) { return widget.InData; }));
 			Assert.True(merger.Widgets[1].ZIndex > merger.Widgets[0].ZIndex);
+			Assert.Equal(0, merger.Widgets[2].ZIndex);
 			merger.Widgets.ForEach(delegate(WidgetInfo widget) { widget.Dispose(); });
 		}
 	}

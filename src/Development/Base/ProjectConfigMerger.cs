@@ -334,10 +334,10 @@ namespace ABB.Robotics.ProductionScreen.Base
 						if (widgets.Exists(delegate(WidgetInfo x)
 						{
 							if (x.PageId == wi.PageId)
-								if (x.Position.X >= wi.Position.X)
-									if ((x.Size.Width + x.Position.X) <= wi.Position.X)
-										if (x.Position.Y >= wi.Position.Y)
-											if ((x.Size.Height + x.Position.Y <= wi.Position.Y))
+								if (x.Position.X <= wi.Position.X + wi.Size.Width)
+									if ((x.Size.Width + x.Position.X) >= wi.Position.X)
+										if (x.Position.Y <= wi.Position.Y + wi.Size.Height)
+											if ((x.Size.Height + x.Position.Y >= wi.Position.Y))
 											{
 												wi.ZIndex = x.ZIndex + 1;
 												return true;

@@ -354,8 +354,6 @@ namespace ABB.Robotics.ProductionScreen.Base
                 _tapAndHoldActivated = true;
 
                 if (_tapAndHoldTimer != null) { _tapAndHoldTimer.Enabled = false; }
-
-                TapAndHoldEnd();
             }
             catch (System.Exception ex)
             {
