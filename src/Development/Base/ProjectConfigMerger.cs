@@ -363,15 +363,15 @@ namespace ABB.Robotics.ProductionScreen.Base
 		}
 
 
-		private object LoadWidget(WidgetInfo wii)
+		private object LoadWidget(WidgetInfo wi)
 		{
 			object result = null;
 			Assembly asm = null;
 			Type type = null;
 			try
 			{
-				asm = LoadAssembly(wii.AssemblyName);
-				type = asm.GetType(wii.TypeName, false);
+				asm = LoadAssembly(wi.AssemblyName);
+				type = asm.GetType(wi.TypeName, false);
 				result = Activator.CreateInstance(type);
 				if (result is IWidgetForm == false)
 				{
