@@ -3,7 +3,7 @@ using System.Drawing;
 
 namespace ABB.Robotics.ProductionScreen.Base
 {
-    internal delegate void WidgetPanelDoubelClickHandler(object sender, WidgetPanelEventArgs e);
+    internal delegate void WidgetPanelDoubleClickHandler(object sender, WidgetPanelEventArgs e);
 
     /// <summary>
     /// <para>
