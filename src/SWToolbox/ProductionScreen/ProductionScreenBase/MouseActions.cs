@@ -398,7 +398,7 @@ namespace ABB.Robotics.ProductionScreen.Base
         {
             System.DateTime startTime = System.DateTime.Now;
 
-            if (sender == _lastSender && (startTime.Ticks - _doubleClickLast.Ticks) < (_doubleClickInterval * 10000))
+            if (sender == _lastSender && (startTime.Ticks - _doubleClickLast.Ticks) < (_doubleClickInterval * System.TimeSpan.TicksPerMillisecond))
             {
                 _doubleClickTimer.Enabled = false;
                 _doubleClickLast = System.DateTime.MinValue;
